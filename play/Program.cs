@@ -31,17 +31,23 @@ public static class Program
     {
         var words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
         int frames = 1;
-        if (words.Length == 0)
+        switch (words.FirstOrDefault())
         {
+            case null:
+                break;
+            case "key":
+                Input.pressed.Add(Enum.Parse<KeyCode>(words[1]));
+                break;
+            case "wait":
+                frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.frame);
+                break;
+            case "show":
+                Show();
+                break;
+            default:
+                Touch(words[0], words.ElementAtOrDefault(1) ?? "", words.ElementAtOrDefault(2));
+                break;
         }
-        else if (words[0] == "key")
-            Input.pressed.Add(Enum.Parse<KeyCode>(words[1]));
-        else if (words[0] == "wait")
-            frames = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.frame);
-        else if (words[0] == "show")
-            Show();
-        else
-            Touch(words[0], words.ElementAtOrDefault(1), words.ElementAtOrDefault(2));
         for (int i = 0; i < frames; i++)
             Engine.Frame();
     }
@@ -68,7 +74,7 @@ public static class Program
         }
         foreach (var t in new object[] { target, target.transform }.Concat(target.components))
         {
-            var m = member == null ? null : t.GetType().GetMember(member, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).FirstOrDefault();
+            var m = t.GetType().GetMember(member, BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).FirstOrDefault();
             if (m is MethodInfo method)
             {
                 var result = method.Invoke(t, method.GetParameters().Select(p => Value(p.ParameterType, value)).ToArray());
