@@ -24,8 +24,9 @@ public class Typing : MonoBehaviour {
 
     IEnumerator textplay()   // this enumanrator return mission.
     {
-        // Characters are appended to whatever txtStory already holds. For example, the 49
-        // characters of briefing 8 take about 2.45 seconds.
+        // Starts from an empty text, so a reopened briefing is not appended to the last one. For
+        // example, the 49 characters of briefing 8 take about 2.45 seconds.
+        txtStory.text = string.Empty;
         foreach (char word in mission.ToCharArray())
         {
             txtStory.text = txtStory.text + word;

@@ -25,6 +25,10 @@ public class objectives : MonoBehaviour {
 		{
 			btnDo.SetActive(true); // show do button to pick the object!
 		}	
+		else
+		{
+			btnDo.SetActive(false);
+		}
 		}
 
 			

@@ -163,6 +163,8 @@ public class MenuTests : Play
         Run("wait 4");
         Assert.Equal(story, Get<Text>("txtStory").text);
         Assert.False(Get<AudioSource>("Typing").isPlaying);
+        Run("Typing SetActive false", "Typing SetActive true", "wait 4");
+        Assert.Equal(story, Get<Text>("txtStory").text);
 
         Run("Typing battle");
         Assert.Equal(3, Application.loadedLevel);

@@ -157,6 +157,8 @@ public class MissionTests : Play
         Assert.False(On("btnDo"));
         Run("player position 8,0,0");
         Assert.True(On("btnDo"));
+        Run("player position 20,0,0");
+        Assert.False(On("btnDo"));
     }
 
     [Fact]
