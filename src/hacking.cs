@@ -29,10 +29,10 @@ public class hacking : MonoBehaviour
 			hackScreen.SetActive(true);
 			hackEffect.SetActive(true);
 			GetComponent<Animator>().enabled = true;
-			Invoke("aaa", 2);
+			Invoke("hacked", 2);
 		}
 	}
-	void aaa()
+	void hacked()
     {
 		gamecontroler.item_picked = true;
     }
