@@ -22,10 +22,10 @@ public class Store : MonoBehaviour {
     public GameObject ArrowMission; // arrow that indicates player next target that is mission panel!
     public GameObject Loading; // loading image that indicates the that the game is loading , used when player select mission he can play!
     int cash;  // amount of cash player have , having amnuklt of cash player can lets buy any weapon!
-    int GetGunIndex;  // teh gun index that is stores either it is newly purchased gun or previously purchased gun!
+    int gunIndex;  // teh gun index that is stores either it is newly purchased gun or previously purchased gun!
     public int[] price; // thwis is array of the price of all available guns that player wants to play.
     public Text TotalCash; // this text is not active but use when player will have show amount for cash before buy transaction/purchase!
-    bool flag;
+    bool gunChosen;
 
 
 
@@ -39,9 +39,9 @@ public class Store : MonoBehaviour {
             // First run only: seeds 1500 cash. Later sessions keep the saved balance.
             PlayerPrefs.SetInt("Cash", 1500);
         }
-        flag = false;
+        gunChosen = false;
         cash = PlayerPrefs.GetInt("Cash");
-        GetGunIndex = 0;
+        gunIndex = 0;
         Loading.SetActive(false);
         GunModels[0].SetActive(true);
         Arrows(); // thsi functin chose the choosen gun previously.
@@ -53,7 +53,7 @@ public class Store : MonoBehaviour {
 
         // Overrides the SetActive(true) in Guns on the next frame. Buy stays visible only after a
         // gun click, and only while that gun's index equals the saved "Load_Things" value.
-        if ((PlayerPrefs.GetInt("Load_Things") == GetGunIndex) && flag)  // buy button is shown only when a gun was just chosen and its index matches the saved index!
+        if ((PlayerPrefs.GetInt("Load_Things") == gunIndex) && gunChosen)  // buy button is shown only when a gun was just chosen and its index matches the saved index!
         {
             btnBuy.SetActive(true);  // then player can click to buy!
         }
@@ -72,7 +72,7 @@ public class Store : MonoBehaviour {
     // This function is called when player click at the weapons to see which weapon he have to play and buy it or moving to next task!
     public void Guns(int gun_index) // this get the value of the weapon that is selected!
     {
-        GetGunIndex = gun_index;
+        gunIndex = gun_index;
         // Resets every model and thumbnail first, so exactly one gun is shown green and visible
         // afterwards.
         AllGunsFalse();
@@ -83,7 +83,7 @@ public class Store : MonoBehaviour {
         SetPrices(gun_index);  // shows the price that is now active when user select that weapon!
         Arrow[gun_index].SetActive(false); // current weapon is selected as user selected that weapon indc by this!
         btnBuy.SetActive(true); // user can purchase!
-        flag = true;
+        gunChosen = true;
     }
     void AllGunsFalse() // when user click at the weapon then everything first deactive only current weapon is actiated!
     {
@@ -95,13 +95,12 @@ public class Store : MonoBehaviour {
     }
 
     /// <summary>
-    /// The parameter receives the gun index and hides the price array field. The shown text is
-    /// (index+1)*1000 in four digits: index 0 gives "1000", index 4 gives "5000". Buy charges from
-    /// price[] instead.
+    /// The shown text is (gun_index+1)*1000 in four digits: index 0 gives "1000", index 4 gives
+    /// "5000". Buy charges from price[] instead.
     /// </summary>
-    void SetPrices(int price) // this get the updated price of the weapon , means increase and decrease of weapon price!
+    void SetPrices(int gun_index) // this get the updated price of the weapon , means increase and decrease of weapon price!
     {
-        txtPrice.text = ((price + 1) * 1000).ToString("0000");  
+        txtPrice.text = ((gun_index + 1) * 1000).ToString("0000");  
         // Only an index of -1 produces "0000".
         if(txtPrice.text=="0000")
         {
@@ -111,11 +110,11 @@ public class Store : MonoBehaviour {
 
     /// <summary>
     /// Handles only gun indices 0 to 4; any other index charges nothing. When cash is short nothing
-    /// is saved, yet the mission button and arrow still appear and flag is cleared.
+    /// is saved, yet the mission button and arrow still appear and gunChosen is cleared.
     /// </summary>
     public void Buy()  // this is the purchase code that get the actual price of that specific weapon and update the amount!
     {
-        if (GetGunIndex == 0)
+        if (gunIndex == 0)
         {
            
             if (cash >= price[0]) // if cash is not more or equal to that weapopn price then not , other wise buy the weapon if user have enough cash!
@@ -124,84 +123,80 @@ public class Store : MonoBehaviour {
                 // Cash is saved before the weapon. "Weapon" is stored one-based (gun 0 is saved as
                 // 1), unlike the zero-based "Load_Things".
                 PlayerPrefs.SetInt("Cash", cash);
-				PlayerPrefs.SetInt("Weapon",GetGunIndex+1);
+				PlayerPrefs.SetInt("Weapon",gunIndex+1);
                 Updateall(); // update and store  the amount of cash to player database!
             }
 
         }
-       else if (GetGunIndex == 1)
+       else if (gunIndex == 1)
         {
 
             if (cash >= price[1])
             {
                 cash = cash - price[1];
                 PlayerPrefs.SetInt("Cash", cash);
-                PlayerPrefs.SetInt("Weapon", GetGunIndex + 1);
+                PlayerPrefs.SetInt("Weapon", gunIndex + 1);
                 Updateall(); // update and store  the amount of cash to player database!
             }
 
         
         }
-       else if (GetGunIndex == 2)
+       else if (gunIndex == 2)
         {
 
             if (cash >= price[2])
             {
                 cash = cash - price[2];
                 PlayerPrefs.SetInt("Cash", cash);
-                PlayerPrefs.SetInt("Weapon", GetGunIndex + 1);
+                PlayerPrefs.SetInt("Weapon", gunIndex + 1);
                 Updateall(); // update and store  the amount of cash to player database!
             }
 
        
         }
-       else if (GetGunIndex == 3)
+       else if (gunIndex == 3)
         {
 
             if (cash >= price[3])
             {
                 cash = cash - price[3];
                 PlayerPrefs.SetInt("Cash", cash);
-                PlayerPrefs.SetInt("Weapon", GetGunIndex + 1);
+                PlayerPrefs.SetInt("Weapon", gunIndex + 1);
                 Updateall(); // update and store  the amount of cash to player database!
             }
 
       
         }
-       else if (GetGunIndex == 4)
+       else if (gunIndex == 4)
         {
 
             if (cash >= price[4])
             {
                 cash = cash - price[4];
                 PlayerPrefs.SetInt("Cash", cash);
-                PlayerPrefs.SetInt("Weapon", GetGunIndex + 1);
+                PlayerPrefs.SetInt("Weapon", gunIndex + 1);
                 Updateall(); // update and store  the amount of cash to player database!
             }
         }
         btnMisson.SetActive(true); //mission can be selected after selecting weapon!
         ArrowMission.SetActive(true);// arrow that indicates player can go to next panel!
         btnBuy.SetActive(false); // buy button can not be selected as user already buy the weapon!
-        flag = false;
+        gunChosen = false;
     }
 
     void Arrows() // this is function that is called once before loading the game that indicates current selected gun!
     {
         // Reads the saved zero-based mission index, which must be a valid Arrow index.
-        int index= PlayerPrefs.GetInt("Load_Things");
-       
-           
-				Arrow[index].SetActive(true);
+        Arrow[PlayerPrefs.GetInt("Load_Things")].SetActive(true);
 		
     }
 
     public void Battle()  // this is the function that load the battle scene where game has to be play!
     {
         
-		int index= PlayerPrefs.GetInt("Load_Things");
 		Loading.SetActive(true); // loading game!
 		// Scene 0 is the menu, so mission index 0 loads build scene 1.
-		Application.LoadLevel(index+1);
+		Application.LoadLevel(PlayerPrefs.GetInt("Load_Things")+1);
     }
 
     /// <summary>
