@@ -15,8 +15,7 @@ public class Typing : MonoBehaviour {
     private void OnEnable()
     {
         // Zero-based, the same index Mission_control and Store read.
-        int get = PlayerPrefs.GetInt("Load_Things"); // get the level text!
-        LevelTexts(get); // level text based on level!
+        LevelTexts(PlayerPrefs.GetInt("Load_Things")); // level text based on level!
     }
     void Update () {
 		
@@ -27,9 +26,9 @@ public class Typing : MonoBehaviour {
         // Starts from an empty text, so a reopened briefing is not appended to the last one. For
         // example, the 49 characters of briefing 8 take about 2.45 seconds.
         txtStory.text = string.Empty;
-        foreach (char word in mission.ToCharArray())
+        foreach (char letter in mission)
         {
-            txtStory.text = txtStory.text + word;
+            txtStory.text = txtStory.text + letter;
             yield return new WaitForSeconds(0.05f);
         }
         // Stops the typing sound once the last character is shown. Requires an AudioSource on this
@@ -37,11 +36,11 @@ public class Typing : MonoBehaviour {
         GetComponent<AudioSource>().Stop();
     }
 
-    void LevelTexts(int get)  // this setup the level text!
+    void LevelTexts(int level)  // this setup the level text!
     {
 
         // Only 0 to 14 assign mission. Any other value leaves it unset when textplay runs.
-        switch (get)
+        switch (level)
         {
             case 0:
                 mission = "This is a Secret Enemy Base having Valuable Assets. Kill Enemies and Pickup Key.";
