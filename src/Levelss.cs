@@ -5,9 +5,9 @@ public class Levelss : MonoBehaviour
 	public GameObject[] lockss;
 	void Start()
 	{
-		int otherlock = PlayerPrefs.GetInt("Level");
+		int level = PlayerPrefs.GetInt("Level");
 		// Hides locks 0 through Level inclusive, so lock 0 always opens.
-		for (int i = 0; i <= otherlock; i++)
+		for (int i = 0; i <= level; i++)
 		{
 			lockss[i].SetActive(false);
 		}
